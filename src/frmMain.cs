@@ -40,6 +40,7 @@ namespace FolderCompareFiles
         public void updateCompareBtnText(string newText)
         {
             btnCompareFolders.Text = newText;
+            btnCompareFolders.Enabled = true;
         }
         public void showMessageBox(string messageText)
         {
@@ -110,6 +111,8 @@ namespace FolderCompareFiles
             {
                 doProcess = false;
                 btnCompareFolders.Text = "Compare folders";
+                // Enabled again when the worker, which finishes its current folder first, reports.
+                btnCompareFolders.Enabled = false;
             }
             else
             {
@@ -146,19 +149,28 @@ namespace FolderCompareFiles
                 btnCompareFolders.Text = "Stop";
                 ThreadStart tStart = new ThreadStart(this.InitiateProcess);
                 Thread t = new Thread(tStart);
+                // A background thread ends with the application when the window is closed.
+                t.IsBackground = true;
                 t.Start();
             }
 
         }
         /// <summary>
         /// Runs on a worker thread, so every control update goes through Invoke. The button is
-        /// reset and the box shown whether the scan finished or was stopped.
+        /// reset and the box shown whether the scan finished or was stopped. Once the window is
+        /// closed, Invoke throws and the scan ends.
         /// </summary>
         void InitiateProcess()
         {
-            StartProcess(currentFirstFolder, currentSecondFolder, currentFirstFolder, currentSecondFolder);
-            this.Invoke(new updateBtnText(updateCompareBtnText), "Compare folders");
-            this.Invoke(new updateBtnText(showMessageBox), "");
+            try
+            {
+                StartProcess(currentFirstFolder, currentSecondFolder, currentFirstFolder, currentSecondFolder);
+                this.Invoke(new updateBtnText(updateCompareBtnText), "Compare folders");
+                this.Invoke(new updateBtnText(showMessageBox), "");
+            }
+            catch (InvalidOperationException) when (!IsHandleCreated)
+            {
+            }
         }
 
 
@@ -178,8 +190,18 @@ namespace FolderCompareFiles
             // therefore lower-case.
             folder1BaseDirectory = folder1BaseDirectory.Trim().ToLower();
             folder2BaseDirectory = folder2BaseDirectory.Trim().ToLower();
-            string[] folder1Files = Directory.GetFiles(folder1);
-            string[] folder2Files = Directory.GetFiles(folder2);
+            string[] folder1Files;
+            string[] folder2Files;
+            try
+            {
+                folder1Files = Directory.GetFiles(folder1);
+                folder2Files = Directory.GetFiles(folder2);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // A folder that cannot be read, e.g. a protected system folder, is skipped.
+                return;
+            }
             // Keys are relative lower-case names; Add throws if two names map to the same key.
             SortedList<string, string> folder1FilesSortesdList = new SortedList<string, string>();
             SortedList<string, string> folder2FilesSortesdList = new SortedList<string, string>();
@@ -260,14 +282,15 @@ namespace FolderCompareFiles
         private void moveFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // SortedList rejects duplicate keys; the empty catch drops repeats, so a row picked
-            // both as a row and through its cells is handled once, in ascending index order.
+            // both as a row and through its cells is handled once, in ascending table order. Grid
+            // indices follow the grid's sort order, so each row is looked up in the table.
             SortedList<int, int> rowsToMove = new SortedList<int, int>();
             for (int i = 0; i < dgvResults.SelectedRows.Count; i++)
             {
 
                 try
                 {
-                    rowsToMove.Add(dgvResults.SelectedRows[i].Index, 0);
+                    rowsToMove.Add(dtResults.Rows.IndexOf(((DataRowView)dgvResults.SelectedRows[i].DataBoundItem).Row), 0);
                 }
                 catch {}
             }
@@ -275,7 +298,7 @@ namespace FolderCompareFiles
             {
                 try
                 {
-                    rowsToMove.Add(dgvResults.SelectedCells[i].RowIndex, 0);
+                    rowsToMove.Add(dtResults.Rows.IndexOf(((DataRowView)dgvResults.SelectedCells[i].OwningRow.DataBoundItem).Row), 0);
                 }
                 catch  {}
             }

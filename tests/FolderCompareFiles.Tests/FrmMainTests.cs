@@ -134,27 +134,35 @@ namespace FolderCompareFiles.Tests
 
             ClickCompare(folder1, folder2);
             Assert.Equal("Stop", CompareButton.Text);
-            // The user clicks Stop on seeing the first row; the worker waits in that row's Invoke meanwhile.
+            // The user clicks Stop on seeing the first row, then Compare at once; the worker waits in that row's Invoke meanwhile.
+            string afterCompareAgain = null;
             ((DataTable)Grid.DataSource).RowChanged += (s, e) =>
             {
-                if (CompareButton.Text == "Stop")
-                    CompareButton.PerformClick();
+                if (afterCompareAgain != null)
+                    return;
+                CompareButton.PerformClick();
+                CompareButton.PerformClick();
+                afterCompareAgain = CompareButton.Text;
             };
             WaitForDone();
 
+            Assert.Equal("Compare folders", afterCompareAgain);
             Assert.Equal(new[] { "Missing file|" + Under("one/x.txt") + "|" }, Rows.Select(Describe));
             Assert.Equal("Compare folders", CompareButton.Text);
+            Assert.True(CompareButton.Enabled);
         }
 
         [Fact]
         public void CopySelectedCopiesOnlyFolderOneFiles()
         {
-            Make("one/Note.TXT", "two/y.txt");
+            Make("one/Note.TXT", "one/b.txt", "two/y.txt");
             ClickCompare(folder1, folder2);
             WaitForDone();
+            // Sorted as by a click on the header, so grid and table order differ.
+            Grid.Sort(Grid.Columns["Folder 1"], System.ComponentModel.ListSortDirection.Ascending);
             Grid.ClearSelection();
             foreach (DataGridViewRow row in Grid.Rows)
-                row.Selected = true;
+                row.Selected = Norm(row.Cells["Folder 1"].Value) != Under("one/b.txt");
 
             ClickMenu("moveFileToolStripMenuItem");
 
