@@ -203,34 +203,34 @@ namespace FolderCompareFiles
                 return;
             }
             // Keys are relative lower-case names; Add throws if two names map to the same key.
-            SortedList<string, string> folder1FilesSortesdList = new SortedList<string, string>();
-            SortedList<string, string> folder2FilesSortesdList = new SortedList<string, string>();
-            SortedList<string, int> processedFilesSortesdList = new SortedList<string, int>();
+            SortedList<string, string> folder1FilesSortedList = new SortedList<string, string>();
+            SortedList<string, string> folder2FilesSortedList = new SortedList<string, string>();
+            SortedList<string, int> processedFilesSortedList = new SortedList<string, int>();
             for (int i = 0; i < folder1Files.Length; i++)
             {
                 string currentFileName = folder1Files[i].ToLower().Replace(folder1BaseDirectory, "");
-                folder1FilesSortesdList.Add(currentFileName, folder1Files[i]);
+                folder1FilesSortedList.Add(currentFileName, folder1Files[i]);
 
             }
             for (int i = 0; i < folder2Files.Length; i++)
             {
                 string currentFileName = folder2Files[i].ToLower().Replace(folder2BaseDirectory, "");
-                folder2FilesSortesdList.Add(currentFileName, folder2Files[i]);
+                folder2FilesSortedList.Add(currentFileName, folder2Files[i]);
             }
-            for (int i = 0; i < folder1FilesSortesdList.Count; i++)
+            for (int i = 0; i < folder1FilesSortedList.Count; i++)
             {
-                if (!folder2FilesSortesdList.Keys.Contains(folder1FilesSortesdList.Keys[i]))
+                if (!folder2FilesSortedList.Keys.Contains(folder1FilesSortedList.Keys[i]))
                 {
                     // The Folder 1 column gets the full path with its original casing.
-                    this.Invoke(new updateResults(addDiscrepency), "file missing", folder1FilesSortesdList[folder1FilesSortesdList.Keys[i]], "", "", "");
-                    processedFilesSortesdList.Add(folder1FilesSortesdList.Keys[i], 0);
+                    this.Invoke(new updateResults(addDiscrepency), "file missing", folder1FilesSortedList[folder1FilesSortedList.Keys[i]], "", "", "");
+                    processedFilesSortedList.Add(folder1FilesSortedList.Keys[i], 0);
                 }
             }
-            for (int i = 0; i < folder2FilesSortesdList.Count; i++)
+            for (int i = 0; i < folder2FilesSortedList.Count; i++)
             {
-                if (!processedFilesSortesdList.Keys.Contains(folder2FilesSortesdList.Keys[i]) && !folder1FilesSortesdList.Keys.Contains(folder2FilesSortesdList.Keys[i]))
+                if (!processedFilesSortedList.Keys.Contains(folder2FilesSortedList.Keys[i]) && !folder1FilesSortedList.Keys.Contains(folder2FilesSortedList.Keys[i]))
                 {
-                    this.Invoke(new updateResults(addDiscrepency), "file missing", "", folder2FilesSortesdList[folder2FilesSortesdList.Keys[i]], "", "");
+                    this.Invoke(new updateResults(addDiscrepency), "file missing", "", folder2FilesSortedList[folder2FilesSortedList.Keys[i]], "", "");
                 }
             }
 
