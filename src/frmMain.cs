@@ -236,45 +236,45 @@ namespace FolderCompareFiles
 
             string[] folder1Directories = Directory.GetDirectories(folder1);
             string[] folder2Directories = Directory.GetDirectories(folder2);
-            List<string> folder1SortedDirs = new List<string>();
+            List<string> folder1RelativeDirs = new List<string>();
             for (int i = 0; i < folder1Directories.Length; i++)
             {
-                folder1SortedDirs.Add(folder1Directories[i].ToLower().Replace(folder1BaseDirectory, ""));
+                folder1RelativeDirs.Add(folder1Directories[i].ToLower().Replace(folder1BaseDirectory, ""));
             }
-            List<string> folder2SortedDirs = new List<string>();
+            List<string> folder2RelativeDirs = new List<string>();
             for (int i = 0; i < folder2Directories.Length; i++)
             {
-                folder2SortedDirs.Add(folder2Directories[i].ToLower().Replace(folder2BaseDirectory, ""));
+                folder2RelativeDirs.Add(folder2Directories[i].ToLower().Replace(folder2BaseDirectory, ""));
             }
             List<string> processedDirs = new List<string>();
             List<string> skippedDirs = new List<string>();
 
             // Folders found on one side only are reported and put in skippedDirs, so recursion
             // never descends into a pair where one side does not exist.
-            for (int i = 0; i < folder1SortedDirs.Count; i++)
+            for (int i = 0; i < folder1RelativeDirs.Count; i++)
             {
-                if (!folder2SortedDirs.Contains(folder1SortedDirs[i]))
+                if (!folder2RelativeDirs.Contains(folder1RelativeDirs[i]))
                 {
-                    this.Invoke(new updateResults(addDiscrepency), "missing folder", "", "", folder1BaseDirectory + folder1SortedDirs[i], "");
-                    skippedDirs.Add(folder1SortedDirs[i]);
+                    this.Invoke(new updateResults(addDiscrepency), "missing folder", "", "", folder1BaseDirectory + folder1RelativeDirs[i], "");
+                    skippedDirs.Add(folder1RelativeDirs[i]);
                 }
-                processedDirs.Add(folder1SortedDirs[i]);
+                processedDirs.Add(folder1RelativeDirs[i]);
             }
-            for (int i = 0; i < folder2SortedDirs.Count; i++)
+            for (int i = 0; i < folder2RelativeDirs.Count; i++)
             {
-                if (!processedDirs.Contains(folder2SortedDirs[i]) && !folder1SortedDirs.Contains(folder2SortedDirs[i]))
+                if (!processedDirs.Contains(folder2RelativeDirs[i]) && !folder1RelativeDirs.Contains(folder2RelativeDirs[i]))
                 {
-                    this.Invoke(new updateResults(addDiscrepency), "missing folder", "", "", "", folder2BaseDirectory + folder2SortedDirs[i]);
-                    skippedDirs.Add(folder2SortedDirs[i]);
+                    this.Invoke(new updateResults(addDiscrepency), "missing folder", "", "", "", folder2BaseDirectory + folder2RelativeDirs[i]);
+                    skippedDirs.Add(folder2RelativeDirs[i]);
                 }
             }
             // Only folder-1 subfolders present on both sides are entered, e.g. base "c:\src\" plus
             // "sub" gives "c:\src\sub".
-            for (int i = 0; i < folder1SortedDirs.Count; i++)
+            for (int i = 0; i < folder1RelativeDirs.Count; i++)
             {
-                if (!skippedDirs.Contains(folder1SortedDirs[i]))
+                if (!skippedDirs.Contains(folder1RelativeDirs[i]))
                 {
-                    this.StartProcess(folder1BaseDirectory + folder1SortedDirs[i], folder2BaseDirectory + folder1SortedDirs[i], folder1BaseDirectory, folder2BaseDirectory);
+                    this.StartProcess(folder1BaseDirectory + folder1RelativeDirs[i], folder2BaseDirectory + folder1RelativeDirs[i], folder1BaseDirectory, folder2BaseDirectory);
                 }
             }
         }
