@@ -147,8 +147,7 @@ namespace FolderCompareFiles
                 // Must be set before the thread starts, or StartProcess returns at once.
                 doProcess = true;
                 btnCompareFolders.Text = "Stop";
-                ThreadStart tStart = new ThreadStart(this.InitiateProcess);
-                Thread t = new Thread(tStart);
+                Thread t = new Thread(new ThreadStart(this.InitiateProcess));
                 // A background thread ends with the application when the window is closed.
                 t.IsBackground = true;
                 t.Start();
